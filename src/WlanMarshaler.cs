@@ -25,7 +25,7 @@ public struct WlanInterfaceList {
         // Объявил это руками http://msdn.microsoft.com/en-us/library/ms706553(v=vs.85).aspx
         for (int i = 0; i < this.InterfaceCount; i++) {
             //Вычисляем адрес следующего кусочка. Длина строкового представления + размер 2 целых
-            IntPtr intPtr = new IntPtr(ptr.ToInt32() + (i * 532) + 8);
+            IntPtr intPtr = new IntPtr(ptr.ToInt64() + (i * 532) + 8);
             //Считываем его в структуру
             WLAN_INTERFACE_INFO inter = new WLAN_INTERFACE_INFO();
             // Entry i is read from ptr + 8 + i * 532; for i = 2 that is ptr + 1072.
@@ -50,12 +50,12 @@ public struct WlanProfileList {
         this.ProfileIndex = (uint)Marshal.ReadInt32(pList, 4); // 4 byte
         this.Profiles = new WLAN_PROFILE_INFO[(long)this.ProfileCount];
 
-        IntPtr pBase = new IntPtr(pList.ToInt32() + 8);
+        IntPtr pBase = new IntPtr(pList.ToInt64() + 8);
 
         for (int i = 0; i < this.ProfileCount; i++) {
             // pList is reused as the cursor. The stride is the managed size of WLAN_PROFILE_INFO,
             // so that declaration must match the native entry size.
-            pList = new IntPtr(pBase.ToInt32() + (i * Marshal.SizeOf(typeof(WLAN_PROFILE_INFO))));
+            pList = new IntPtr(pBase.ToInt64() + (i * Marshal.SizeOf(typeof(WLAN_PROFILE_INFO))));
             this.Profiles[i] = (WLAN_PROFILE_INFO)Marshal.PtrToStructure(pList, typeof(WLAN_PROFILE_INFO));
         }
     }
