@@ -7,6 +7,11 @@ public sealed class ClientState
     private string userName;
     private string title;
     private string label;
+
+    /// <summary>
+    /// The name that the clients list shows.
+    /// </summary>
+    public string tipo;
     
     /// <summary>
     /// The context is set only here, so it stays fixed for this object's lifetime; null is stored
@@ -59,5 +64,29 @@ public sealed class ClientState
     public void SetLabel(string paramString)
     {
       this.label = paramString;
+    }
+  
+    public string GetMacAddress()
+    {
+      string str = this.context.GetMacAddress();
+      return str;
+    }
+
+    /// <summary>
+    /// The title, which the clients list sets from the client's ARP row.
+    /// </summary>
+    public string GetIpAddress()
+    {
+      string str = this.title;
+      return str;
+    }
+
+    /// <summary>
+    /// The user name when one was set, else the title.
+    /// </summary>
+    public string GetDefaultName()
+    {
+      string str = this.userName ?? this.title;
+      return str;
     }
   }
