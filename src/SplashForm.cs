@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed class SplashForm : InfoForm
+{
+  private CheckBox dontShowCheckBox;
+
+  public SplashForm()
+    : base("Welcome", "Welcome! Type a network name and a password, then click Create Hotspot.", 34)
+  {
+    this.dontShowCheckBox = new CheckBox();
+    this.dontShowCheckBox.AutoSize = true;
+    this.dontShowCheckBox.Location = new Point(10, 52);
+    this.dontShowCheckBox.Name = "dontShowCheckBox";
+    this.dontShowCheckBox.TabIndex = 1;
+    this.dontShowCheckBox.Text = "Don't show this again";
+    this.dontShowCheckBox.UseVisualStyleBackColor = true;
+    this.dontShowCheckBox.CheckedChanged += new EventHandler(this.DontShowCheckBox_CheckedChanged);
+    this.contentPanel.Controls.Add(this.dontShowCheckBox);
+    this.contentPanel.Height += 24;
+    this.ClientSize = new Size(284, this.ClientSize.Height + 24);
+  }
+
+  /// <summary>
+  /// Saved on each change, so unticking before closing leaves the splash on for the next start.
+  /// </summary>
+  private void DontShowCheckBox_CheckedChanged(object sender, EventArgs e)
+  {
+    mHotspot.Properties.Settings.Default.startupform = !dontShowCheckBox.Checked;
+    mHotspot.Properties.Settings.Default.Save();
+  }
+
+  /// <summary>
+  /// The main window shows itself after the splash: once the start is done, the splash comes to
+  /// the front again.
+  /// </summary>
+  protected override void OnShown(EventArgs e)
+  {
+    base.OnShown(e);
+    BeginInvoke(new MethodInvoker(BringToFront));
+  }
+}
