@@ -1642,6 +1642,15 @@ public sealed class MainForm : System.Windows.Forms.Form
         return text;
     }
 
+    /// <summary>
+    /// The product version as Windows reads it, from the informational version; Mono's Control
+    /// gives "1.0.0.0" for every assembly, which does not parse as the update check compares it.
+    /// </summary>
+    public new string ProductVersion
+    {
+        get { return ((System.Reflection.AssemblyInformationalVersionAttribute)Attribute.GetCustomAttribute(GetType().Assembly, typeof(System.Reflection.AssemblyInformationalVersionAttribute))).InformationalVersion; }
+    }
+
     // Checks for new versions
     private void CheckForUpdates()
     {
@@ -1649,11 +1658,11 @@ public sealed class MainForm : System.Windows.Forms.Form
         try
         {
             System.Xml.XmlDocument document = new System.Xml.XmlDocument();
-            document.LoadXml(FetchText("https://updates.example/Update.xml"));
+            document.LoadXml(FetchText(mHotspot.Properties.Settings.Default.UpdateUrl));
 
-            string latestVersion = document.SelectSingleNode("/Update/0").InnerText;
-            string changelog = document.SelectSingleNode("/Update/1").InnerText;
-            newsSetting = document.SelectSingleNode("/Update/2").InnerText; var downloadUrl = document.SelectSingleNode("/Update/3").InnerText;
+            string latestVersion = document.SelectSingleNode("/Update/*[1]").InnerText;
+            string changelog = document.SelectSingleNode("/Update/*[2]").InnerText;
+            newsSetting = document.SelectSingleNode("/Update/*[3]").InnerText; var downloadUrl = document.SelectSingleNode("/Update/*[4]").InnerText;
             string debugFlag = document.SelectSingleNode("/Update/debug").InnerText;
 
             // Check for debug
