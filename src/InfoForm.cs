@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The frame of the small windows, in SettingsForm's style: a borderless blue form with a title,
-/// a close button and a white panel holding a text.
+/// a close button and a white panel holding a text, with room below the text for extraHeight.
 /// </summary>
 public abstract class InfoForm : Form
 {
@@ -13,12 +13,12 @@ public abstract class InfoForm : Form
   protected Panel contentPanel;
   private Label infoLabel;
 
-  protected InfoForm(string title, string text, int textHeight)
+  protected InfoForm(string title, string text, int textHeight, int extraHeight = 0)
   {
-    this.InitializeComponent(title, text, textHeight);
+    this.InitializeComponent(title, text, textHeight, extraHeight);
   }
 
-  private void InitializeComponent(string title, string text, int textHeight)
+  private void InitializeComponent(string title, string text, int textHeight, int extraHeight)
   {
     this.closeButton = new PictureBox();
     this.titleLabel = new Label();
@@ -50,7 +50,7 @@ public abstract class InfoForm : Form
     this.contentPanel.Controls.Add(this.infoLabel);
     this.contentPanel.Location = new Point(0, 24);
     this.contentPanel.Name = "contentPanel";
-    this.contentPanel.Size = new Size(284, textHeight + 22);
+    this.contentPanel.Size = new Size(284, textHeight + extraHeight + 22);
     this.contentPanel.TabIndex = 2;
 
     this.infoLabel.Location = new Point(10, 10);
@@ -62,7 +62,7 @@ public abstract class InfoForm : Form
     this.AutoScaleDimensions = new SizeF(6f, 13f);
     this.AutoScaleMode = AutoScaleMode.Font;
     this.BackColor = Color.DodgerBlue;
-    this.ClientSize = new Size(284, textHeight + 46);
+    this.ClientSize = new Size(284, textHeight + extraHeight + 46);
     this.Controls.Add(this.titleLabel);
     this.Controls.Add(this.contentPanel);
     this.Controls.Add(this.closeButton);

@@ -7,7 +7,7 @@ public sealed class SplashForm : InfoForm
   private CheckBox dontShowCheckBox;
 
   public SplashForm()
-    : base("Welcome", "Welcome! Type a network name and a password, then click Create Hotspot.", 34)
+    : base("Welcome", "Welcome! Type a network name and a password, then click Create Hotspot.", 34, 24)
   {
     this.dontShowCheckBox = new CheckBox();
     this.dontShowCheckBox.AutoSize = true;
@@ -18,8 +18,6 @@ public sealed class SplashForm : InfoForm
     this.dontShowCheckBox.UseVisualStyleBackColor = true;
     this.dontShowCheckBox.CheckedChanged += new EventHandler(this.DontShowCheckBox_CheckedChanged);
     this.contentPanel.Controls.Add(this.dontShowCheckBox);
-    this.contentPanel.Height += 24;
-    this.ClientSize = new Size(284, this.ClientSize.Height + 24);
   }
 
   /// <summary>
