@@ -65,7 +65,7 @@ public sealed class ClientState
     {
       this.label = paramString;
     }
-  
+
     public string GetMacAddress()
     {
       string str = this.context.GetMacAddress();
