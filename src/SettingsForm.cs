@@ -190,6 +190,7 @@ public sealed class SettingsForm : Form
     this.Icon = (Icon)resources.GetObject(StringResolver.ResolveString(-527927210));
     this.MaximumSize = new Size(284, 268);
     this.Name = StringResolver.ResolveString(-527935421);
+    this.ShowInTaskbar = false;
     this.StartPosition = FormStartPosition.CenterScreen;
     this.Text = StringResolver.ResolveString(-527929402);
     this.TopMost = true;
@@ -293,7 +294,6 @@ public sealed class SettingsForm : Form
   /// </summary>
   private void SettingsForm_Load(object sender, EventArgs e)
   {
-    ShowInTaskbar = false;
     var settings = mHotspot.Properties.Settings.Default;
     startupCheckBox.Checked = settings.startup;
     autoStartCheckBox.Checked = settings.auto;
