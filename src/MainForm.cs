@@ -992,7 +992,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.MaximumSize = new System.Drawing.Size(284, 560);
         this.MinimumSize = new System.Drawing.Size(284, 560);
         this.Name = "MainForm";
-        this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+        this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
         this.Text = "mHotspot";
         this.Load += new System.EventHandler(this.MainForm_Load);
         this.mainPanel.ResumeLayout(false);

@@ -28,14 +28,4 @@ public sealed class SplashForm : InfoForm
     mHotspot.Properties.Settings.Default.startupform = !dontShowCheckBox.Checked;
     mHotspot.Properties.Settings.Default.Save();
   }
-
-  /// <summary>
-  /// The main window shows itself after the splash: once the start is done, the splash comes to
-  /// the front again.
-  /// </summary>
-  protected override void OnShown(EventArgs e)
-  {
-    base.OnShown(e);
-    BeginInvoke(new MethodInvoker(BringToFront));
-  }
 }
