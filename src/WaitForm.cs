@@ -21,9 +21,18 @@ public sealed class WaitForm : InfoForm
     closeTimer.Start();
   }
 
+  /// <summary>
+  /// Mono ignores Close while a modal dialog disables the form: the timer tries again until it
+  /// has closed.
+  /// </summary>
   private void CloseTimer_Tick(object sender, EventArgs e)
   {
-    closeTimer.Dispose();
     Close();
+  }
+
+  protected override void OnFormClosed(FormClosedEventArgs e)
+  {
+    closeTimer.Dispose();
+    base.OnFormClosed(e);
   }
 }
