@@ -88,6 +88,8 @@ public sealed class MainForm : System.Windows.Forms.Form
 	dwFlags, bool fEnable);
 	[System.Runtime.InteropServices.DllImport("wininet.dll")]
     private static extern bool InternetGetConnectedState(out int conDescr, int lpdwFlags);
+	[System.Runtime.InteropServices.DllImport("shell32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+    private static extern System.IntPtr ShellExecute(System.IntPtr hwnd, string lpOperation, string lpFile, string lpParameters, string lpDirectory, int nShowCmd);
 
 		#endregion
 	[System.Runtime.InteropServices.DllImport("user32.dll")]
@@ -1031,8 +1033,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     }
     public void OpenUrl(string url)
     {
-        System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo("mailto:", url);
-        System.Diagnostics.Process.Start(startInfo);
+        ShellExecute(System.IntPtr.Zero, "open", url, null, null, 1);
     }
 
 		private void AttachTrayMenu()
@@ -1691,8 +1692,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
                     if (answer == System.Windows.Forms.DialogResult.Yes)
                     {
-                        System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo("mailto:", downloadUrl);
-                        System.Diagnostics.Process.Start(startInfo);
+                        OpenUrl(downloadUrl);
 
                     }
 

@@ -3,6 +3,6 @@
 set -e
 cd "$(dirname "$0")"
 mkdir -p lib
-for c in user32 kernel32 urlmon wininet wlanapi; do
+for c in user32 kernel32 urlmon wininet wlanapi shell32; do
     gcc -shared -fPIC -O2 -o "lib/lib$c.so" "$c.c"
 done

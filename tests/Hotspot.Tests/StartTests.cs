@@ -54,6 +54,17 @@ public sealed class StartTests : HarnessBase
     }
 
     [Fact]
+    public void TheLogIconsOpenTheirFiles()
+    {
+        using (MainFormHost host = new MainFormHost())
+        {
+            host.Click("OnOutputLogClick");
+            host.Click("OnErrorLogClick");
+            Assert.Equal("output.txt\nerror.txt\n", StubFile("opened"));
+        }
+    }
+
+    [Fact]
     public void RefreshListsThisMachinesInterfacesButLoopback()
     {
         using (MainFormHost host = new MainFormHost())
