@@ -1225,7 +1225,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(query);
         foreach (System.Management.ManagementObject adapter in searcher.Get())
         {
-            if ((adapter["Description"].ToString().Contains("Hosted Network Virtual Adapter") && (adapter["Description"].ToString().Contains("Rede Hospedada do Microsoft Virtual Adapter"))))
+            if ((adapter["Description"].ToString().Contains("Hosted Network Virtual Adapter") || (adapter["Description"].ToString().Contains("Rede Hospedada do Microsoft Virtual Adapter"))))
             {
                 adapter.InvokeMethod("Enable", null);
             }
@@ -1243,7 +1243,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(query);
         foreach (System.Management.ManagementObject adapter in searcher.Get())
         {
-            if ((adapter["Description"].ToString().Contains("Hosted Network Virtual Adapter") && (adapter["Description"].ToString().Contains("Rede Hospedada do Microsoft Virtual Adapter"))))
+            if ((adapter["Description"].ToString().Contains("Hosted Network Virtual Adapter") || (adapter["Description"].ToString().Contains("Rede Hospedada do Microsoft Virtual Adapter"))))
             {
                 adapter.InvokeMethod("Disable", null);
             }
@@ -1262,7 +1262,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(query);
         foreach (System.Management.ManagementObject adapter in searcher.Get())
         {
-            if ((adapter["Description"].ToString().Contains("Hosted Network Virtual Adapter") && (adapter["Description"].ToString().Contains("Rede Hospedada do Microsoft Virtual Adapter"))))
+            if ((adapter["Description"].ToString().Contains("Hosted Network Virtual Adapter") || (adapter["Description"].ToString().Contains("Rede Hospedada do Microsoft Virtual Adapter"))))
             {
 
                 return true;
@@ -1283,7 +1283,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(query);
         foreach (System.Management.ManagementObject adapter in searcher.Get())
         {
-            if ((adapter["Description"].ToString().Contains("Hosted Network Virtual Adapter") && (adapter["Description"].ToString().Contains("Rede Hospedada do Microsoft Virtual Adapter"))))
+            if ((adapter["Description"].ToString().Contains("Hosted Network Virtual Adapter") || (adapter["Description"].ToString().Contains("Rede Hospedada do Microsoft Virtual Adapter"))))
             {
 
                 if ((bool)adapter["NetEnabled"] == true)
