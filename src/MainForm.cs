@@ -1359,7 +1359,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         System.Diagnostics.Process process = new System.Diagnostics.Process(); process.EnableRaisingEvents = false;
 
-        string arg = @"wlan show networks";
+        string arg = @"wlan stop hostednetwork";
 
 
         process.StartInfo.CreateNoWindow = true; process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
