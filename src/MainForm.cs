@@ -2061,6 +2061,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
                     mHotspot.Properties.Settings.Default.Save();
 
+                    controllerStarted = true;
                     connectionController.Start();
 
                     ShowStartedState();
