@@ -1407,6 +1407,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     private void StartStatisticsTimer()
     {
 
+        if (statisticsTimer != null) statisticsTimer.Dispose();
         statisticsTimer = new System.Windows.Forms.Timer();
         statisticsTimer.Interval = 2000; //This sets the timer to 2s
         statisticsTimer.Tick += OnStatisticsTick; statisticsTimer.Start();
