@@ -1638,6 +1638,8 @@ public sealed class MainForm : System.Windows.Forms.Form
         catch (System.Exception)
         {
             text = string.Empty;
+            if (reader != null) reader.Close();
+            if (response != null) response.Close();
 
         }
 
