@@ -13,29 +13,26 @@ public sealed class ArpTable
     private string macAddress;
     private string label;
 
-    private ArpTable(string paramName, string paramMacAddress, string paramLabel)
+    private ArpTable(string name, string macAddress, string label)
     {
-      this.name = paramName;
-      this.macAddress = paramMacAddress;
-      this.label = paramLabel;
+      this.name = name;
+      this.macAddress = macAddress;
+      this.label = label;
     }
 
     public string GetName()
     {
-      string str = this.name;
-      return str;
+      return this.name;
     }
 
     public string GetMacAddress()
     {
-      string str = this.macAddress;
-      return str;
+      return this.macAddress;
     }
 
     public string GetLabel()
     {
-      string str = this.label;
-      return str;
+      return this.label;
     }
 
     /// <summary>

@@ -7,9 +7,9 @@ public sealed class ClientInfo
   {
     private WLAN_HOSTED_NETWORK_PEER_STATE peer;
 
-    public ClientInfo(WLAN_HOSTED_NETWORK_PEER_STATE paramPeer)
+    public ClientInfo(WLAN_HOSTED_NETWORK_PEER_STATE peer)
     {
-      this.peer = paramPeer;
+      this.peer = peer;
     }
 
     /// <summary>
@@ -17,7 +17,6 @@ public sealed class ClientInfo
     /// </summary>
     public string GetMacAddress()
     {
-      string str = this.peer.PeerMacAddress.FormatMacAddress();
-      return str;
+      return this.peer.PeerMacAddress.FormatMacAddress();
     }
   }

@@ -17,59 +17,54 @@ public sealed class ClientState
     /// The context is set only here, so it stays fixed for this object's lifetime; null is stored
     /// as given.
     /// </summary>
-    public ClientState(ClientInfo paramClientInfo)
+    public ClientState(ClientInfo context)
     {
-      SetContext(paramClientInfo);
+      SetContext(context);
     }
     
     public ClientInfo GetContext()
     {
-      ClientInfo localClientInfo = this.context;
-      return localClientInfo;
+      return this.context;
     }
     
-    private void SetContext(ClientInfo paramClientInfo)
+    private void SetContext(ClientInfo context)
     {
-      this.context = paramClientInfo;
+      this.context = context;
     }
     
     public string GetUserName()
     {
-      string str = this.userName;
-      return str;
+      return this.userName;
     }
     
-    public void SetUserName(string paramString)
+    public void SetUserName(string userName)
     {
-      this.userName = paramString;
+      this.userName = userName;
     }
     
     public string GetTitle()
     {
-      string str = this.title;
-      return str;
+      return this.title;
     }
     
-    public void SetTitle(string paramString)
+    public void SetTitle(string title)
     {
-      this.title = paramString;
+      this.title = title;
     }
     
     public string GetLabel()
     {
-      string str = this.label;
-      return str;
+      return this.label;
     }
     
-    public void SetLabel(string paramString)
+    public void SetLabel(string label)
     {
-      this.label = paramString;
+      this.label = label;
     }
 
     public string GetMacAddress()
     {
-      string str = this.context.GetMacAddress();
-      return str;
+      return this.context.GetMacAddress();
     }
 
     /// <summary>
@@ -77,8 +72,7 @@ public sealed class ClientState
     /// </summary>
     public string GetIpAddress()
     {
-      string str = this.title;
-      return str;
+      return this.title;
     }
 
     /// <summary>
@@ -86,7 +80,6 @@ public sealed class ClientState
     /// </summary>
     public string GetDefaultName()
     {
-      string str = this.userName ?? this.title;
-      return str;
+      return this.userName ?? this.title;
     }
   }

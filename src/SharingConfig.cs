@@ -12,38 +12,35 @@ public sealed class SharingConfig
     {
     }
 
-    public SharingConfig(string paramName, string paramGuid, string paramConnection)
+    public SharingConfig(string name, string guid, string connection)
     {
-      SetName(paramName);
-      SetGuid(paramGuid);
-      this.connection = paramConnection;
+      SetName(name);
+      SetGuid(guid);
+      this.connection = connection;
     }
 
     public string GetName()
     {
-      string str = this.name;
-      return str;
+      return this.name;
     }
 
-    public void SetName(string paramString)
+    public void SetName(string name)
     {
-      this.name = paramString;
+      this.name = name;
     }
 
     public string GetGuid()
     {
-      string str = this.guid;
-      return str;
+      return this.guid;
     }
 
-    public void SetGuid(string paramString)
+    public void SetGuid(string guid)
     {
-      this.guid = paramString;
+      this.guid = guid;
     }
 
     public string GetConnection()
     {
-      string str = this.connection;
-      return str;
+      return this.connection;
     }
   }
