@@ -11,7 +11,7 @@ public sealed class ClientState
     /// <summary>
     /// The name that the clients list shows.
     /// </summary>
-    public string tipo;
+    public string displayName;
     
     /// <summary>
     /// The context is set only here, so it stays fixed for this object's lifetime; null is stored

@@ -1056,38 +1056,38 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         try
         {
-            System.Collections.Generic.List<ClientInfo> clients = new System.Collections.Generic.List<ClientInfo>(); ;
+            System.Collections.Generic.List<ClientInfo> clients = new System.Collections.Generic.List<ClientInfo>();
             clientsListView.Items.Clear();
 
-            foreach (ClientInfo s in SharingService.GetClients())
+            foreach (ClientInfo client in SharingService.GetClients())
             {
-                clients.Add(s);
+                clients.Add(client);
             }
 
             foreach (ClientInfo client in clients)
             {
-                bool run = false;
+                bool listed = false;
 
                 foreach (ArpTable entry in ArpTable.GetEntries())
                 {
                     if (entry.GetMacAddress() == client.GetMacAddress().Replace(':', '-'))
                     {
                         string name = String.Empty;
-                        System.Windows.Forms.MethodInvoker mit = null;
+                        System.Windows.Forms.MethodInvoker invoker = null;
 
-                        ClientState a = new ClientState(client);
+                        ClientState state = new ClientState(client);
 
-                        ArpTable check_client = ArpTable.Find(client.GetMacAddress().Replace(':', '-'));
-                        a.SetTitle(check_client.GetName());
-                        a.SetLabel(check_client.GetLabel());
+                        ArpTable arpEntry = ArpTable.Find(client.GetMacAddress().Replace(':', '-'));
+                        state.SetTitle(arpEntry.GetName());
+                        state.SetLabel(arpEntry.GetLabel());
 
-                        if (!IsClientBlocked(a.GetTitle()))
+                        if (!IsClientBlocked(state.GetTitle()))
                         {
-                            if (mit == null)
-                                mit = new System.Windows.Forms.MethodInvoker(
+                            if (invoker == null)
+                                invoker = new System.Windows.Forms.MethodInvoker(
                                    delegate ()
                                    {
-                                       string nome = a.GetDefaultName();
+                                       string defaultName = state.GetDefaultName();
                                        if ((string.IsNullOrEmpty(name)))
                                        {
                                            // Resolve the host name from the client's address.
@@ -1097,35 +1097,35 @@ public sealed class MainForm : System.Windows.Forms.Form
 
                                        // The gateway keeps its own name.
                                        if (SharingService.MacToIP(client.GetMacAddress().Replace(':', '-')) == SharingService.GetGatewayAddress())
-                                           a.tipo = nome;
+                                           state.displayName = defaultName;
                                        else
-                                           a.tipo = name;
+                                           state.displayName = name;
 
-                                       clientsListView.Items.Add(new System.Windows.Forms.ListViewItem(new[] { a.tipo, a.GetIpAddress(), a.GetMacAddress() }));
+                                       clientsListView.Items.Add(new System.Windows.Forms.ListViewItem(new[] { state.displayName, state.GetIpAddress(), state.GetMacAddress() }));
                                    });
-                            this.EndInvoke(this.BeginInvoke(mit));
-                            run = true;
+                            this.EndInvoke(this.BeginInvoke(invoker));
+                            listed = true;
                         }
 
 
                     }
 
-                    if (run)
+                    if (listed)
                         break;
                 }
             }
 
 
-            foreach (ClientInfo s in SharingService.GetClients())
+            foreach (ClientInfo client in SharingService.GetClients())
             {
-                clients.Remove(s);
+                clients.Remove(client);
             }
 
         }
-        catch (Exception vc)
+        catch (Exception ex)
         {
             loadingPicture.Visible = false;
-            System.Windows.Forms.MessageBox.Show(vc.Message);
+            System.Windows.Forms.MessageBox.Show(ex.Message);
         }
     }
     private bool IsClientBlocked(string title)
@@ -1159,9 +1159,9 @@ public sealed class MainForm : System.Windows.Forms.Form
 
             return done;
         }
-        catch (Exception etc)
+        catch (Exception ex)
         {
-            System.Windows.Forms.MessageBox.Show(etc.Message);
+            System.Windows.Forms.MessageBox.Show(ex.Message);
             return done;
         }
     }
