@@ -1041,7 +1041,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         trayIcon.ContextMenuStrip = trayMenu;
     }
-    public bool AreNotificationsSuppressed()
+    public bool AreNotificationsEnabled()
     {
         if (mHotspot.Properties.Settings.Default.show_notifications == true)
         {
@@ -1469,7 +1469,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // Refreshes the client list when the number of connected clients changes.
         if (lastClientCount < clientCount)
         {
-            if (AreNotificationsSuppressed() == true)
+            if (AreNotificationsEnabled() == true)
             {
                 trayIcon.ShowBalloonTip(300, "mHotspot", mHotspot.Properties.Resources.client_notification, System.Windows.Forms.ToolTipIcon.Info);
             }
@@ -1490,7 +1490,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         else if (lastClientCount > clientCount)
         {
-            if (AreNotificationsSuppressed() == true)
+            if (AreNotificationsEnabled() == true)
             {
                 trayIcon.ShowBalloonTip(300, "mHotspot", mHotspot.Properties.Resources.client_left_notification, System.Windows.Forms.ToolTipIcon.Info);
             }
@@ -2069,7 +2069,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
                     ShowStartedState();
 
-                    if (AreNotificationsSuppressed() == true)
+                    if (AreNotificationsEnabled() == true)
                     {
                         trayIcon.ShowBalloonTip(300, "mHotspot", mHotspot.Properties.Resources.create_notification, System.Windows.Forms.ToolTipIcon.Info);
                     }
@@ -2110,7 +2110,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                                 waitForm.ShowInTaskbar = false;
                                 ShowStartedState();
 
-                                if (AreNotificationsSuppressed() == true)
+                                if (AreNotificationsEnabled() == true)
                                 {
                                     trayIcon.ShowBalloonTip(300, "mHotspot", mHotspot.Properties.Resources.create_notification, System.Windows.Forms.ToolTipIcon.Info);
                                 }
@@ -2120,7 +2120,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                             {
                                 ShowStartedState();
 
-                                if (AreNotificationsSuppressed() == true)
+                                if (AreNotificationsEnabled() == true)
                                 {
                                     trayIcon.ShowBalloonTip(300, "mHotspot", mHotspot.Properties.Resources.create_notification, System.Windows.Forms.ToolTipIcon.Info);
                                 }
@@ -2468,7 +2468,7 @@ public sealed class MainForm : System.Windows.Forms.Form
                 connectionController.ForceStop();
             }
         }
-        if (AreNotificationsSuppressed() == true)
+        if (AreNotificationsEnabled() == true)
         {
             trayIcon.ShowBalloonTip(300, "mHotspot", mHotspot.Properties.Resources.stop_notification, System.Windows.Forms.ToolTipIcon.Info);
         }
@@ -2508,7 +2508,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         this.Hide();
         WindowState = System.Windows.Forms.FormWindowState.Minimized;
 
-        if ((AreNotificationsSuppressed() == true))
+        if ((AreNotificationsEnabled() == true))
         {
             trayIcon.ShowBalloonTip(300, "mHotspot", mHotspot.Properties.Resources.tray_notification, System.Windows.Forms.ToolTipIcon.Info);
         }
@@ -2550,7 +2550,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             this.Hide();
             WindowState = System.Windows.Forms.FormWindowState.Minimized;
 
-            if ((AreNotificationsSuppressed() == true))
+            if ((AreNotificationsEnabled() == true))
             {
                 trayIcon.ShowBalloonTip(300, "mHotspot", mHotspot.Properties.Resources.tray_notification, System.Windows.Forms.ToolTipIcon.Info);
             }
