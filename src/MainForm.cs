@@ -87,7 +87,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     private static extern int CoInternetSetFeatureEnabled(int FeatureEntry, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U4)] int
 	dwFlags, bool fEnable);
 	[System.Runtime.InteropServices.DllImport("wininet.dll")]
-    private static extern bool InternetGetConnectedState(out int conDescr, int lpdwFlags);
+    private static extern bool InternetGetConnectedState(out int flags, int reserved);
 	[System.Runtime.InteropServices.DllImport("shell32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
     private static extern System.IntPtr ShellExecute(System.IntPtr hwnd, string lpOperation, string lpFile, string lpParameters, string lpDirectory, int nShowCmd);
 
@@ -1027,9 +1027,8 @@ public sealed class MainForm : System.Windows.Forms.Form
 
 		public static bool IsInternetConnected()
     {
-        int description;
-        bool connected = InternetGetConnectedState(out description, 0);
-        return connected;
+        int flags;
+        return InternetGetConnectedState(out flags, 0);
     }
     public void OpenUrl(string url)
     {
@@ -1784,11 +1783,11 @@ public sealed class MainForm : System.Windows.Forms.Form
                         {
 
                             ShowStartedState();
-                            System.Windows.Forms.ToolTip spot = new System.Windows.Forms.ToolTip();
+                            System.Windows.Forms.ToolTip errorTip = new System.Windows.Forms.ToolTip();
 
 
-                            spot.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Info;
-                            spot.Show(mHotspot.Properties.Resources.error_when_creating, this.createButton, 810);
+                            errorTip.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Info;
+                            errorTip.Show(mHotspot.Properties.Resources.error_when_creating, this.createButton, 810);
                         }
                     }
                 }
@@ -1803,10 +1802,10 @@ public sealed class MainForm : System.Windows.Forms.Form
                 else
                     SharingService.Stop();
 
-                System.Windows.Forms.ToolTip stop = new System.Windows.Forms.ToolTip();
-                stop.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Info;
+                System.Windows.Forms.ToolTip stoppedTip = new System.Windows.Forms.ToolTip();
+                stoppedTip.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Info;
 
-                stop.Show(mHotspot.Properties.Resources.stopped, this.createButton, 810);
+                stoppedTip.Show(mHotspot.Properties.Resources.stopped, this.createButton, 810);
 
                 ShowStoppedState();
 
@@ -2012,8 +2011,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         System.Security.Principal.WindowsIdentity identity = System.Security.Principal.WindowsIdentity.GetCurrent();
         System.Security.Principal.WindowsPrincipal principal = new System.Security.Principal.WindowsPrincipal(identity);
-        bool isAdministrator = principal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
-        return isAdministrator;
+        return principal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
     }
 
     public static void RestartAsAdministrator()
@@ -2135,9 +2133,9 @@ public sealed class MainForm : System.Windows.Forms.Form
 
                                 }
                             }
-                            catch (System.Exception vc)
+                            catch (System.Exception ex)
                             {
-                                System.Windows.Forms.MessageBox.Show(vc.Message);
+                                System.Windows.Forms.MessageBox.Show(ex.Message);
                             }
                         }
                     }
@@ -2148,14 +2146,14 @@ public sealed class MainForm : System.Windows.Forms.Form
 
         }
 
-		catch (System.Exception vc)
+		catch (System.Exception ex)
         {
-            if (vc.Message.Contains("336602783"))
+            if (ex.Message.Contains("336602783"))
             {
                 System.Windows.Forms.MessageBox.Show(mHotspot.Properties.Resources.net_general_error);
                 ShowStoppedState();
             }
-            else if (vc.Message.Contains("336598632"))
+            else if (ex.Message.Contains("336598632"))
             {
                 DisableAdapters();
                 System.Threading.Thread.Sleep(5000);
@@ -2171,7 +2169,7 @@ public sealed class MainForm : System.Windows.Forms.Form
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show("Encontramos o seguinte erro durante a hosted network: " + vc.Message);
+                System.Windows.Forms.MessageBox.Show("Encontramos o seguinte erro durante a hosted network: " + ex.Message);
                 ShowStoppedState();
                 System.Windows.Forms.MessageBox.Show(mHotspot.Properties.Resources.net_general_error);
             }
@@ -2208,10 +2206,10 @@ public sealed class MainForm : System.Windows.Forms.Form
     {
         if (passwordTextBox.Text == string.Empty)
         {
-            System.Windows.Forms.ToolTip pwd = new System.Windows.Forms.ToolTip();
+            System.Windows.Forms.ToolTip passwordTip = new System.Windows.Forms.ToolTip();
 
-            pwd.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Error;
-            pwd.Show(mHotspot.Properties.Resources.network_password_empty, this.passwordTextBox, 810);
+            passwordTip.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Error;
+            passwordTip.Show(mHotspot.Properties.Resources.network_password_empty, this.passwordTextBox, 810);
             showPasswordLink.Text = mHotspot.Properties.Resources.show_net_pass;
             passwordTextBox.UseSystemPasswordChar = true;
             mHotspot.Properties.Settings.Default.shpflag = true;
@@ -2368,16 +2366,16 @@ public sealed class MainForm : System.Windows.Forms.Form
 
 
         Icon = ImageResources.GetAppIcon();
-        mHotspot.FirewallHelper fwHelper = new mHotspot.FirewallHelper();
+        mHotspot.FirewallHelper firewall = new mHotspot.FirewallHelper();
 
-        if (!fwHelper.IsFirewallEnabled || !fwHelper.IsFirewallInstalled)
+        if (!firewall.IsFirewallEnabled || !firewall.IsFirewallInstalled)
         {
-            System.Windows.Forms.DialogResult res = System.Windows.Forms.MessageBox.Show(mHotspot.Properties.Resources.we_have_firewall_trouble, mHotspot.Properties.Resources.fw_warning, System.Windows.Forms.MessageBoxButtons.YesNo);
-            if (res == System.Windows.Forms.DialogResult.Yes)
+            System.Windows.Forms.DialogResult answer = System.Windows.Forms.MessageBox.Show(mHotspot.Properties.Resources.we_have_firewall_trouble, mHotspot.Properties.Resources.fw_warning, System.Windows.Forms.MessageBoxButtons.YesNo);
+            if (answer == System.Windows.Forms.DialogResult.Yes)
             {
                 OpenUrl("firewall-help.example");
             }
-            if (res == System.Windows.Forms.DialogResult.No)
+            if (answer == System.Windows.Forms.DialogResult.No)
             {
 
             }
