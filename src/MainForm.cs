@@ -1915,9 +1915,9 @@ public sealed class MainForm : System.Windows.Forms.Form
         base.WndProc(ref message);
 
         // Code to allow the move of the borderless form.
-        if (message.Msg == 0x84 && ((int)(System.IntPtr)message.Result == 1))
+        if (message.Msg == SettingsForm.WM_NCHITTEST && ((int)message.Result == SettingsForm.HTCLIENT))
         {
-            message.Result = (System.IntPtr)2;
+            message.Result = (System.IntPtr)SettingsForm.HTCAPTION;
         }
     }
 

@@ -5,9 +5,9 @@ using System.Runtime.InteropServices;
 
 public sealed class SettingsForm : Form
 {
-  private const int WM_NCHITTEST = 0x84;
-  private const int HTCLIENT = 1;
-  private const int HTCAPTION = 2;
+  internal const int WM_NCHITTEST = 0x84;
+  internal const int HTCLIENT = 1;
+  internal const int HTCAPTION = 2;
 
   private PictureBox closeButton;
   private Label titleLabel;
