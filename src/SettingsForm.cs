@@ -209,14 +209,11 @@ public sealed class SettingsForm : Form
   /// </summary>
   public static SettingsForm GetInstance()
   {
-    SettingsForm form;
-    bool exists = instance != null && !instance.IsDisposed;
-    if (!exists)
+    if (instance == null || instance.IsDisposed)
     {
       instance = new SettingsForm();
     }
-    form = instance;
-    return form;
+    return instance;
   }
 
   /// <summary>
@@ -259,8 +256,7 @@ public sealed class SettingsForm : Form
   {
     using (Microsoft.Win32.RegistryKey runKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringResolver.ResolveString(-527935396), true))
     {
-      bool notChecked = !startupCheckBox.Checked;
-      if (!notChecked)
+      if (startupCheckBox.Checked)
       {
         runKey.SetValue(StringResolver.ResolveString(-527935480), Application.ExecutablePath.ToString());
         mHotspot.Properties.Settings.Default.startup = true;
