@@ -42,9 +42,7 @@ public static class WlanHelpers {
         sBuild.Append(':');
         sBuild.Append(mac.six.ToHexString());
 
-        String MAC = sBuild.ToString();
-
-        return MAC;
+        return sBuild.ToString();
     }
 
     /// <summary>
@@ -53,8 +51,7 @@ public static class WlanHelpers {
     /// <param name="ssid"></param>
     /// <returns></returns>
     public static string GetSsidText(this DOT11_SSID ssid) {
-        String SSID = ssid.ucSSID;
-        return SSID;
+        return ssid.ucSSID;
     }
 
     /// <summary>
@@ -65,8 +62,7 @@ public static class WlanHelpers {
     public static string ToHexString(this byte value) {
         // Convert.ToString gives lowercase hex without a leading zero, so PadLeft turns 5 into
         // "05"; 255 stays "ff".
-        String HEX = Convert.ToString(value, 16).PadLeft(2, '0');
-        return HEX;
+        return Convert.ToString(value, 16).PadLeft(2, '0');
     }
 
     /// <summary>
@@ -76,7 +72,6 @@ public static class WlanHelpers {
     /// <returns></returns>
     public static DOT11_SSID ToSsid(String str) {
         // The length is the character count of str; a null str throws NullReferenceException here.
-        DOT11_SSID SSID = new DOT11_SSID { ucSSID = str, uSSIDLength = str.Length };
-        return SSID;
+        return new DOT11_SSID { ucSSID = str, uSSIDLength = str.Length };
     }
 }

@@ -27,9 +27,8 @@ public struct WlanInterfaceList {
             //Вычисляем адрес следующего кусочка. Длина строкового представления + размер 2 целых
             IntPtr intPtr = new IntPtr(ptr.ToInt64() + (i * 532) + 8);
             //Считываем его в структуру
-            WLAN_INTERFACE_INFO inter = new WLAN_INTERFACE_INFO();
             // Entry i is read from ptr + 8 + i * 532; for i = 2 that is ptr + 1072.
-            inter = (WLAN_INTERFACE_INFO)Marshal.PtrToStructure(intPtr, typeof(WLAN_INTERFACE_INFO));
+            WLAN_INTERFACE_INFO inter = (WLAN_INTERFACE_INFO)Marshal.PtrToStructure(intPtr, typeof(WLAN_INTERFACE_INFO));
             //Пополняем список интерфейсов
             this.Interfaces[i] = inter;
         }
@@ -48,7 +47,7 @@ public struct WlanProfileList {
     public WlanProfileList(IntPtr pList) {
         this.ProfileCount = (uint)Marshal.ReadInt32(pList); // 4 byte
         this.ProfileIndex = (uint)Marshal.ReadInt32(pList, 4); // 4 byte
-        this.Profiles = new WLAN_PROFILE_INFO[(long)this.ProfileCount];
+        this.Profiles = new WLAN_PROFILE_INFO[this.ProfileCount];
 
         IntPtr pBase = new IntPtr(pList.ToInt64() + 8);
 
