@@ -5,11 +5,6 @@ using System.Drawing;
 /// </summary>
 public static class ImageResources
 {
-    public static Image it()
-    {
-        return LoadImage();
-    }
-
     public static Image GetCloseImage()
     {
         return LoadImage();

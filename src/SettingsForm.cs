@@ -64,7 +64,7 @@ public sealed class SettingsForm : Form
     this.innerPanel.SuspendLayout();
     this.SuspendLayout();
 
-    this.closeButton.Image = ImageResources.it();
+    this.closeButton.Image = ImageResources.GetCloseImage();
     this.closeButton.Location = new Point(262, 4);
     this.closeButton.Name = StringResolver.ResolveString(-527925301);
     this.closeButton.Size = new Size(16, 16);
