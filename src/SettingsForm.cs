@@ -35,8 +35,7 @@ public sealed class SettingsForm : Form
 
   protected override void Dispose(bool disposing)
   {
-    bool skip = !disposing || components == null;
-    if (!skip)
+    if (disposing && components != null)
     {
       components.Dispose();
     }
