@@ -2569,16 +2569,7 @@ public sealed class MainForm : System.Windows.Forms.Form
     }
     private static bool IsNotNull(ClientState state)
     {
-        bool result;
-        if (state != null)
-        {
-            result = true;
-        }
-        else
-        {
-            result = false;
-        }
-        return result;
+        return state != null;
     }
 		#endregion
 		
